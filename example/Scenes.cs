@@ -50,9 +50,9 @@ public static class Scenes {
 		var heartGibs = Prefab ("HeartGibs", .5f);
 		Pickup ("Coin", 8, false, gibs, heartGibs);
 		Terrain ("Crate", 12, true, gibs);
-		Pickup ("Heart", 17, true, gibs, heartGibs);
-		Terrain ("Crate2", 20, true, gibs);
-		Terrain ("Block", 24, false, gibs);
+		Pickup ("Heart", 19, true, gibs, heartGibs);
+		Terrain ("Crate2", 22, true, gibs);
+		Terrain ("Block", 25, false, gibs);
 		var sign = Place ("Sign", 27, 1);
 		var key = sign.AddComponent<DissapearOnKey> ();
 		key.KeyDissipate = Prefab ("Puff", .5f);

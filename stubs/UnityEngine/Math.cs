@@ -28,7 +28,6 @@ namespace UnityEngine {
 
 	// Rotation is carried along but never applied: the game turns nothing.
 	public struct Quaternion {
-		public float x, y, z, w;
 	}
 
 	public static class Mathf {

@@ -15,6 +15,7 @@ namespace UnityEngine {
 			var copy = new GameObject (from.name) { tag = from.tag, layer = from.layer };
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
+			// Every component after the transform, which is set above.
 			foreach (var c in from.components.Skip (1)) {
 				var made = copy.AddComponent (c.GetType ());
 				for (var t = c.GetType (); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)

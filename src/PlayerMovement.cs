@@ -50,9 +50,8 @@ void Start ()
 
 
 		if (grounded == false) {
-			Vector2 lol = player.GetComponent<Rigidbody2D>().velocity;
 			// Velocity y of exactly 0 in the air counts as rising.
-			if (lol.y >= 0) {
+			if (player.GetComponent<Rigidbody2D>().velocity.y >= 0) {
 
 						anim.SetBool ("rising", true);
 			} if ((player.GetComponent<Rigidbody2D>().velocity.y <0)) {

@@ -76,7 +76,7 @@ void Start ()
 		
 		
 		
-		// Right swings the sword; Up (line 521) jumps only when grounded.
+		// Right swings the sword; Up jumps only when grounded.
 		if (Input.GetButtonDown("Right")) { //if right and swing can swing, swing.
 				if (swingCooldown <=0) {
 					Instantiate(slash, transform.position + new Vector3(1,1, -1), transform.rotation);
